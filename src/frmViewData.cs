@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Collections;
-using Alpha.UtilidadesCalnonix.GeneralLIb.Models;
 using Alpha.UtilidadesCalnonix.GeneralLIb.Models.Winforms;
 using DevExpress.XtraSplashScreen;
 using ObreLia.ProcesoExcelDJCP.Lib.Excel;
@@ -76,8 +75,8 @@ namespace ObreLia.ProcesoExcelDJCP.UI
 
             // Every column except the unbound "Button" one becomes read-only and non-editable.
             // Only the button column keeps its editor active, so its click can fire.
-            gridVDjcp.Columns.ForEach(x => x.OptionsColumn.ReadOnly = x.OptionsColumn.AllowEdit =
-                                            x.Caption != "Button");
+            gridVDjcp.Columns.ForEach(x => x.OptionsColumn.AllowEdit = !(x.OptionsColumn.ReadOnly =
+                                            x.Caption != "Button"));
         }
 
         private void SetGridDataSource(IEnumerable<DJCP> DataSource)

@@ -1,0 +1,8 @@
+namespace ObreLia.ProcesoExcelDJCP.DA
+{
+    public class CaratulaSintia
+    {
+        public string interno { get; set; }
+        public string DJCP { get; set; }
+    }
+}
