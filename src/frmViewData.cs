@@ -408,10 +408,10 @@ namespace ObreLia.ProcesoExcelDJCP.UI
                     }
                 }
 
+                splashScreenManager1.CloseWaitForm();
+
                 MessageBox.Show($"Se actualizó la DJCP en {RowsAffectedCount} artículos.",
                     "Ok!", MessageBoxButtons.OK, MessageBoxIcon.Information);
-
-                splashScreenManager1.CloseWaitForm();
             }
             catch (Exception ex)
             {

@@ -31,11 +31,11 @@ namespace Alpha.UtilidadesCalnonix.GeneralLIb.Util
             }
         }
 
-        // The chosen file, or null.
+        // The chosen file, or null. The dialog starts at the working folder.
         public static string OpenFileDialog(params string[] extensions)
         {
             var Pattern = string.Join(";", extensions.Select(x => "*" + x));
-            using (var Dialog = new OpenFileDialog { Filter = $"Excel ({Pattern})|{Pattern}" })
+            using (var Dialog = new OpenFileDialog { Filter = $"Excel ({Pattern})|{Pattern}", InitialDirectory = Environment.CurrentDirectory })
             {
                 return Dialog.ShowDialog() == DialogResult.OK ? Dialog.FileName : null;
             }
