@@ -327,12 +327,12 @@ namespace ObreLia.ProcesoExcelDJCP.UI
                 // The default row menu is replaced entirely, so the cascade entry is the only item
                 // shown.
                 e.Menu.Items.Clear();
-                var item = CreateMenuItemCellMerging(view, rowHandle);
+                var item = CreateMenuItemCascadeUpdate(view, rowHandle);
                 item.BeginGroup = true;
                 e.Menu.Items.Add(item);
             }
         }
-        DXMenuCheckItem CreateMenuItemCellMerging(GridView view, int rowHandle)
+        DXMenuCheckItem CreateMenuItemCascadeUpdate(GridView view, int rowHandle)
         {
             // The check state mirrors AllowCellMerge only as display. The row's code travels in
             // Tag for the click handler.
